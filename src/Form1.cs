@@ -115,6 +115,9 @@ namespace WirecastCrashReporter
 		private                         string m_SupportIncidentDestinationEmailAddress = "support@helpdesk.example";
 		
 		private                         string m_NonSupportIncidentDestinationEmailAddress = "bugreports@helpdesk.example";
+
+		// the support web service; a SupportPostURL value in the registry replaces it
+		private                         string m_SupportPostURL = kSupportPostURL;
 		
 		/// <summary>
 		/// This initializer runs before the constructor body. A LastSentDate value in the registry
@@ -208,6 +211,12 @@ namespace WirecastCrashReporter
 					if (val != null)
 					{
 						m_NonSupportIncidentDestinationEmailAddress = val.ToString();
+					}
+
+					val = reg.GetValue("SupportPostURL");
+					if (val != null)
+					{
+						m_SupportPostURL = val.ToString();
 					}
 
 					val = reg.GetValue("LastSentDate");
@@ -1159,6 +1168,7 @@ namespace WirecastCrashReporter
 			args["platform"] = "windows";
 
 			string                       reportZipPath             =  Path.Combine(Path.GetTempPath(), "WirecastCrashReport.zip");
+			m_BugAttachmentZipFileName = reportZipPath; // PostComplete deletes it
 			// The temporary zip has a fixed name shared by every run, so any leftover file is
 			// removed before a new one is written.
 			if (File.Exists(reportZipPath))
@@ -1177,7 +1187,7 @@ namespace WirecastCrashReporter
 
 			try
 			{
-				PostFile(kSupportPostURL, reportZipPath, "file", "application/zip", args);
+				PostFile(m_SupportPostURL, reportZipPath, "file", "application/zip", args);
 				// PostComplete shows the result, deletes the temporary zip and exits the
 				// application. Nothing after this call runs in the normal flow.
 				PostComplete(false);
