@@ -88,4 +88,19 @@ public class ReportTests
 
 		Assert.Equal(new[] { "SystemInformation.txt", "crash1.dmp", "crash2.dmp", "net.obratia.wirecast.xml", "new.log" }, Entries(zip));
 	}
+
+	[Fact]
+	public void ABadLastSentDateLeavesTheDefaultOfSevenDaysBack()
+	{
+		Driver.Fresh();
+		using (var key = Driver.Key())
+			key.SetValue("LastSentDate", "not a date");
+		Driver.Write(Path.Combine(Driver.SupportFolder, "six-days.log"), "new", 6 * 24);
+		Driver.Write(Path.Combine(Driver.SupportFolder, "eight-days.log"), "old", 8 * 24);
+		string zip = NewPath("report.zip");
+
+		new Driver { SavePath = zip }.Run(d => d.Click("btnSave"));
+
+		Assert.Equal(new[] { "SystemInformation.txt", "six-days.log" }, Entries(zip));
+	}
 }
