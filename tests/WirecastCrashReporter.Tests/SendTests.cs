@@ -11,13 +11,13 @@ using Xunit;
 /// <summary>
 /// The support service stand-in, running on a free loopback port for the tests of this class.
 /// </summary>
-public sealed class SupportService : IDisposable
+public sealed class RunningSupportService : IDisposable
 {
 	public readonly string Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
 	public readonly string Url = "http://127.0.0.1:" + FreePort() + "/";
 	private readonly Process m_Process;
 
-	public SupportService()
+	public RunningSupportService()
 	{
 		m_Process = Driver.Start("SupportService.exe", new Uri(Url).Authority + " " + Folder);
 		Assert.StartsWith("listening", m_Process.StandardOutput.ReadLine());
@@ -49,12 +49,12 @@ public sealed class SupportService : IDisposable
 	}
 }
 
-public class SendTests : IClassFixture<SupportService>
+public class SendTests : IClassFixture<RunningSupportService>
 {
-	private readonly SupportService m_Service;
+	private readonly RunningSupportService m_Service;
 	private static readonly string TemporaryZip = Path.Combine(Path.GetTempPath(), "WirecastCrashReport.zip");
 
-	public SendTests(SupportService service)
+	public SendTests(RunningSupportService service)
 	{
 		m_Service = service;
 		Driver.Fresh();
@@ -129,7 +129,7 @@ public class SendTests : IClassFixture<SupportService>
 	public void AServiceThatCannotBeReachedLeavesNoZipAndNoDate()
 	{
 		using (var key = Driver.Key())
-			key.SetValue("SupportPostURL", "http://127.0.0.1:" + SupportService.FreePort() + "/");
+			key.SetValue("SupportPostURL", "http://127.0.0.1:" + RunningSupportService.FreePort() + "/");
 
 		Driver driver = new Driver().Run(d =>
 		{
