@@ -18,16 +18,16 @@ namespace System.Management
 	/// </summary>
 	public class SelectQuery
 	{
+		private readonly string m_QueryString;
+
 		public SelectQuery(string queryString)
 		{
-			QueryString = queryString;
+			m_QueryString = queryString;
 		}
-
-		public string QueryString { get; }
 
 		internal string ClassName
 		{
-			get { return Regex.Match(QueryString, @"\bFROM\s+(\w+)", RegexOptions.IgnoreCase).Groups[1].Value; }
+			get { return Regex.Match(m_QueryString, @"\bFROM\s+(\w+)", RegexOptions.IgnoreCase).Groups[1].Value; }
 		}
 	}
 

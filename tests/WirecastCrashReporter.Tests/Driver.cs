@@ -63,7 +63,7 @@ public sealed class Driver
 	}
 
 	/// <summary>
-	/// Opens the window and runs the steps on its thread; fails when they take over a minute.
+	/// Opens the window and runs the steps on its thread; fails when they take over twenty seconds.
 	/// </summary>
 	public Driver Run(Action<Driver> steps)
 	{
@@ -90,7 +90,7 @@ public sealed class Driver
 		thread.IsBackground = true;
 		thread.SetApartmentState(ApartmentState.STA);
 		thread.Start();
-		Assert.True(thread.Join(TimeSpan.FromMinutes(1)), "the window hung");
+		Assert.True(thread.Join(TimeSpan.FromSeconds(20)), "the window hung");
 		if (error != null)
 			throw new Exception(error.Message, error);
 		return this;
