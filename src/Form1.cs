@@ -1176,17 +1176,18 @@ namespace WirecastCrashReporter
 				File.Delete(reportZipPath);
 			}
 			
-			// generate the report attachment
-			PrepareReport(reportZipPath);
-
-			// The wait cursor is reset once the zip is written, before the upload starts.
-			this.Cursor = Cursors.Default;
-
-			txtStatus.Text = LocalizedStringRM.GetString("Sending_Report");
-			this.Update();
-
+			// A report that cannot be built ends like a failed upload.
 			try
 			{
+				// generate the report attachment
+				PrepareReport(reportZipPath);
+
+				// The wait cursor is reset once the zip is written, before the upload starts.
+				this.Cursor = Cursors.Default;
+
+				txtStatus.Text = LocalizedStringRM.GetString("Sending_Report");
+				this.Update();
+
 				PostFile(m_SupportPostURL, reportZipPath, "file", "application/zip", args);
 				// PostComplete shows the result, deletes the temporary zip and exits the
 				// application. Nothing after this call runs in the normal flow.

@@ -126,6 +126,26 @@ public class SendTests : IClassFixture<RunningSupportService>
 	}
 
 	[Fact]
+	public void AReportThatCannotBeBuiltIsNotSentAndTheProgramExits()
+	{
+		string log = Driver.Write(Path.Combine(Driver.SupportFolder, "wirecast.log"), "log");
+		Driver driver;
+		// the log is held open by another writer, so the zip cannot read it
+		using (File.Open(log, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+			driver = new Driver().Run(d =>
+			{
+				Fill(d, "ada@engines.test", "chkNoSupportIncident", "", "");
+				d.Click("btnSend");
+			});
+
+		Assert.Equal(new[] { Driver.Message("Please_check_internet_connection") }, driver.Messages);
+		Assert.Empty(m_Service.Received());
+		Assert.False(File.Exists(TemporaryZip));
+		Assert.Null(Driver.Key().GetValue("LastSentDate"));
+		Assert.True(driver.Form.IsDisposed, "the program did not exit");
+	}
+
+	[Fact]
 	public void AServiceThatCannotBeReachedLeavesNoZipAndNoDate()
 	{
 		using (var key = Driver.Key())
