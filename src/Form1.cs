@@ -260,7 +260,7 @@ namespace WirecastCrashReporter
 		/// </summary>
 		private bool IsValidEmail(string strIn)
 		{
-			return System.Text.RegularExpressions.Regex.IsMatch(strIn, @"^([\w-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,4}|[0-9]{1,3})(\]?)$");
+			return System.Text.RegularExpressions.Regex.IsMatch(strIn, @"^([\w-\.]+)@((\[[0-9]{1,3}\.[0-9]{1,3}\.[0-9]{1,3}\.)|(([\w-]+\.)+))([a-zA-Z]{2,}|[0-9]{1,3})(\]?)$");
 		}
 
 		#region Delegate Callbacks
@@ -1039,6 +1039,8 @@ namespace WirecastCrashReporter
 		public static void PostFile(string url, string file, string paramName, string contentType, System.Collections.Generic.Dictionary<string, string> nvc)
 		{
 			System.Net.HttpWebRequest request     = null;
+			Stream                    requestStream = null;
+			FileStream                fileStream    = null;
 			
 			try
 			{
@@ -1054,7 +1056,7 @@ namespace WirecastCrashReporter
 				request.KeepAlive        = true;
 				request.Credentials      = System.Net.CredentialCache.DefaultCredentials;
 				
-				Stream          requestStream     = request.GetRequestStream();
+				requestStream     = request.GetRequestStream();
 				
 				const string    formdataTemplate  = "Content-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}";
 				foreach (string key in nvc.Keys)
@@ -1076,7 +1078,7 @@ namespace WirecastCrashReporter
 				byte[]          headerbytes       = System.Text.Encoding.UTF8.GetBytes(header);
 				requestStream.Write(headerbytes, 0, headerbytes.Length);
 				
-				FileStream      fileStream        = new FileStream(file, FileMode.Open, FileAccess.Read);
+				fileStream        = new FileStream(file, FileMode.Open, FileAccess.Read);
 				byte[]          buffer            = new byte[4096];
 				
 				int             bytesRead         = 0;
@@ -1095,6 +1097,11 @@ namespace WirecastCrashReporter
 			catch (Exception ex)
 			{
 				Trace.WriteLine(ex);
+				// close the zip and the request stream that a failed write left open
+				if (fileStream != null)
+					fileStream.Close();
+				if (requestStream != null)
+					requestStream.Close();
 				request   = null;
 				// Any failure while building or writing the request becomes one generic exception.
 				// PostReport catches it and reports it through PostComplete(true).
@@ -1135,6 +1142,9 @@ namespace WirecastCrashReporter
 			}
 			finally
 			{
+				// on success the response is still open here
+				if (response != null)
+					response.Close();
 				request = null;
 			}
 		}
