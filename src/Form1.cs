@@ -1036,7 +1036,7 @@ namespace WirecastCrashReporter
 		/// <summary>
 		/// Post a file to a web service.
 		/// </summary>
-		public static void PostFile(string url, string file, string paramName, string contentType, System.Collections.Generic.Dictionary<string, string> nvc)
+		public static void PostFile(string url, string file, string paramName, string contentType, System.Collections.Generic.Dictionary<string, string> formFields)
 		{
 			System.Net.HttpWebRequest request     = null;
 			Stream                    requestStream = null;
@@ -1059,13 +1059,13 @@ namespace WirecastCrashReporter
 				requestStream     = request.GetRequestStream();
 				
 				const string    formdataTemplate  = "Content-Disposition: form-data; name=\"{0}\"\r\n\r\n{1}";
-				foreach (string key in nvc.Keys)
+				foreach (string key in formFields.Keys)
 				{
 					// Every form field is preceded by a boundary line. The boundary written after
 					// the loop opens the file part, and the trailer with "--" closes the whole
 					// body.
 					requestStream.Write(boundarybytes, 0, boundarybytes.Length);
-					string          formitem      = string.Format(formdataTemplate, key, nvc[key]);
+					string          formitem      = string.Format(formdataTemplate, key, formFields[key]);
 					byte[]          formitembytes = System.Text.Encoding.UTF8.GetBytes(formitem);
 					requestStream.Write(formitembytes, 0, formitembytes.Length);
 				}
