@@ -520,13 +520,13 @@ namespace WirecastCrashReporter
 					selectquery = new SelectQuery("SELECT * FROM Win32_NetworkAdapter");
 					using (ManagementObjectSearcher oSearcher = new ManagementObjectSearcher(selectquery))
 					{
-						foreach (ManagementObject networkadapater in oSearcher.Get())
+						foreach (ManagementObject networkadapter in oSearcher.Get())
 						{
 							strInfo.AppendFormat("NAME: {0} DESCRIPTION: {1} MANUFACTURER: {2} STATUS: {3}",
-							                     networkadapater["Name"],
-							                     networkadapater["Description"],
-							                     networkadapater["Manufacturer"],
-							                     networkadapater["Status"]);
+							                     networkadapter["Name"],
+							                     networkadapter["Description"],
+							                     networkadapter["Manufacturer"],
+							                     networkadapter["Status"]);
 							strInfo.AppendLine();
 						}
 					}
