@@ -230,7 +230,7 @@ namespace WirecastCrashReporter
 			}
 			catch (System.Exception e)
 			{
-				System.Diagnostics.Trace.WriteLine("Exception caught in SendComplete(): {0}", e.ToString());
+				System.Diagnostics.Trace.WriteLine("Exception caught in Form1(): {0}", e.ToString());
 			}
 		}
 
@@ -1237,7 +1237,7 @@ namespace WirecastCrashReporter
 			}
 			catch (Exception e)
 			{
-				System.Diagnostics.Trace.WriteLine("Exception caught in CreateMessageWithAttachment(): {0}", e.ToString());
+				System.Diagnostics.Trace.WriteLine("Exception caught in SaveReport(): {0}", e.ToString());
 				SaveComplete(true);
 			}
 		}
