@@ -24,6 +24,7 @@ public sealed class Driver
 	public static readonly string Prefs = Path.Combine(AppData, "net.obratia.wirecast.xml");
 	public static readonly string WebStreamPrefs = Path.Combine(AppData, "net.obratia.wirecast.webstream.xml");
 	public static readonly string SupportFolder = Path.Combine(AppData, "Wirecast");
+	public static readonly string TemporaryZip = Path.Combine(Path.GetTempPath(), "WirecastCrashReport.zip");
 
 	public readonly List<string> Messages = new List<string>();
 	public string SavePath;
@@ -37,7 +38,7 @@ public sealed class Driver
 	{
 		Assert.True(Environment.GetEnvironmentVariable("HOME").StartsWith(Path.GetTempPath()), "run the tests with a temporary HOME, as the README says");
 		Registry.CurrentUser.DeleteSubKeyTree(SupportRegPath, false);
-		foreach (string file in new[] { Prefs, WebStreamPrefs, TraceLog, Path.Combine(Path.GetTempPath(), "WirecastCrashReport.zip") })
+		foreach (string file in new[] { Prefs, WebStreamPrefs, TraceLog, TemporaryZip })
 			File.Delete(file);
 		if (Directory.Exists(SupportFolder))
 			Directory.Delete(SupportFolder, true);

@@ -52,7 +52,6 @@ public sealed class RunningSupportService : IDisposable
 public class SendTests : IClassFixture<RunningSupportService>
 {
 	private readonly RunningSupportService m_Service;
-	private static readonly string TemporaryZip = Path.Combine(Path.GetTempPath(), "WirecastCrashReport.zip");
 
 	public SendTests(RunningSupportService service)
 	{
@@ -96,7 +95,7 @@ public class SendTests : IClassFixture<RunningSupportService>
 		using (ZipFile zip = ZipFile.Read(Path.Combine(m_Service.Folder, "WirecastCrashReport.zip")))
 			Assert.Equal(new[] { "SystemInformation.txt", "net.obratia.wirecast.xml" }, zip.EntryFileNames.OrderBy(n => n, StringComparer.Ordinal));
 		Assert.NotNull(Driver.Key().GetValue("LastSentDate"));
-		Assert.False(File.Exists(TemporaryZip));
+		Assert.False(File.Exists(Driver.TemporaryZip));
 		Assert.True(driver.Form.IsDisposed, "the program did not exit");
 	}
 
@@ -122,7 +121,7 @@ public class SendTests : IClassFixture<RunningSupportService>
 			});
 		}
 		Assert.Empty(m_Service.Received());
-		Assert.False(File.Exists(TemporaryZip));
+		Assert.False(File.Exists(Driver.TemporaryZip));
 	}
 
 	[Fact]
@@ -140,7 +139,7 @@ public class SendTests : IClassFixture<RunningSupportService>
 
 		Assert.Equal(new[] { Driver.Message("Please_check_internet_connection") }, driver.Messages);
 		Assert.Empty(m_Service.Received());
-		Assert.False(File.Exists(TemporaryZip));
+		Assert.False(File.Exists(Driver.TemporaryZip));
 		Assert.Null(Driver.Key().GetValue("LastSentDate"));
 		Assert.True(driver.Form.IsDisposed, "the program did not exit");
 	}
@@ -158,7 +157,7 @@ public class SendTests : IClassFixture<RunningSupportService>
 		});
 
 		Assert.Equal(new[] { Driver.Message("Please_check_internet_connection") }, driver.Messages);
-		Assert.False(File.Exists(TemporaryZip));
+		Assert.False(File.Exists(Driver.TemporaryZip));
 		Assert.Null(Driver.Key().GetValue("LastSentDate"));
 	}
 }
